@@ -1,6 +1,7 @@
 using System;
 using PeldaTia.Framework.Data.Profiles;
 using PeldaTia.Framework.Data.Profiles.Items;
+using PeldaTia.Framework.Data.Utilities;
 using UnityEngine;
 
 namespace PeldaTia.Framework.Data.Models.Items

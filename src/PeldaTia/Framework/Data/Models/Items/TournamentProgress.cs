@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using PeldaTia.Framework.Data.Profiles;
 using PeldaTia.Framework.Data.Profiles.Items;
+using PeldaTia.Framework.Data.Utilities;
 using UnityEngine;
 
 namespace PeldaTia.Framework.Data.Models.Items

@@ -1,0 +1,8 @@
+namespace PeldaTia.Framework.Data.Utilities
+{
+    public enum TargetType
+    {
+        Player,
+        Enemy
+    }
+}

@@ -1,0 +1,9 @@
+namespace PeldaTia
+{
+    public enum ReskinType
+    {
+        ShieldPattern,
+        ClothColor,
+        CharacterColor
+    }
+}

@@ -1,0 +1,7 @@
+namespace PeldaTia
+{
+    public enum WeaponCategories
+    {
+        Swords
+    }
+}

@@ -1,0 +1,7 @@
+namespace PeldaTia
+{
+    public enum WieldingTypes
+    {
+        OneHanded
+    }
+}
