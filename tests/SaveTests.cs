@@ -1,3 +1,4 @@
+using System;
 using Game.Framework.Systems;
 using PeldaTia;
 using PeldaTia.Framework.Data.Models.Items;
@@ -17,6 +18,21 @@ namespace Game.Tests
             PlayerDataManager.SaveAccountModel(account);
 
             Assert.Equal(25, PlayerDataManager.LoadAccountModel().GetCurrency(Currency.MedalRed));
+        }
+
+        [Fact]
+        public void LoadProgressStartsFromTheSavesUntilTheyAreRemoved()
+        {
+            TestGame.Start(new DateTime(2026, 12, 13, 10, 0, 0));
+            PlayerDataManager.RemoveTournamentEnergyUser();
+            PlayerDataManager.SaveProgress();
+
+            PlayerDataManager.LoadProgress();
+            Assert.Equal(4, PlayerDataManager.GetCurrentTournamentUser().CurrentEnergy);
+
+            PlayerDataManager.RemoveSave();
+            PlayerDataManager.LoadProgress();
+            Assert.Empty(PlayerDataManager.CurrentAccountModel.TournamentProgresses);
         }
     }
 }

@@ -461,6 +461,18 @@ namespace Game.Framework.Systems
 
         }
 
+        /// <summary>
+        /// The start: puts the saved account and tournament user in place, or new ones where
+        /// there are no files, so that SaveProgress writes them.
+        /// </summary>
+        [RuntimeInitializeOnLoadMethod]
+        public static void LoadProgress()
+        {
+            currentAccountModel = LoadAccountModel() ?? new AccountModel();
+            currentUser = new TournamentUserProfile() { TournamentUserModel = LoadTournamentUserModel() ?? new TournamentUserModel() };
+            IsDataLoaded = true;
+        }
+
         public static void SaveProgress()
         {
             // Listeners are notified even when nothing is written. Files are written only once
