@@ -138,7 +138,7 @@ namespace Game.Framework.Systems
 
                 // A missing or unparseable value yields 24 hours before server time. This path
                 // needs a time source.
-                if (!string.IsNullOrEmpty(FromDateTime) && DateTime.TryParse(FromDateTime, out LastTime))
+                if (!string.IsNullOrEmpty(FromDateTime) && DateTime.TryParse(FromDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out LastTime))
                 {
                     return LastTime;
                 }
