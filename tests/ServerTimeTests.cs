@@ -25,5 +25,17 @@ namespace Game.Tests
                 CultureInfo.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void ServerTimeNeedsATimeSource()
+        {
+            DateTime now = new DateTime(2026, 12, 13, 12, 0, 0);
+            TestGame.Start(now);
+            Assert.Equal(now.AddHours(-24), PlayerDataManager.LastAdsTicketGainTime);
+
+            PlayerDataManager.GetServerTime = null;
+
+            Assert.Throws<Exception>(() => PlayerDataManager.ServerTime);
+        }
     }
 }
