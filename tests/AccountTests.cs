@@ -57,6 +57,9 @@ namespace Game.Tests
         public void AppliedReskinsAreFoundByTypeAndTarget()
         {
             TestGame.Start(new DateTime(2026, 12, 13, 10, 0, 0));
+            Assert.Equal(Color.white, PlayerDataManager.GetReskinCharacterColor());
+            Assert.Null(PlayerDataManager.GetReskinShieldPattern(4));
+            Assert.Equal(0f, PlayerDataManager.GetReskinColor(5));
             ReskinShopModel shield = ((ReskinShopProfile) EntityProfilesDb.GetProfile(30)).ReskinShopModel;
             ReskinShopModel cloth = ((ReskinShopProfile) EntityProfilesDb.GetProfile(31)).ReskinShopModel;
             PlayerDataManager.SetReskinCharacter(new AccountReskinModel(((ReskinShopProfile) EntityProfilesDb.GetProfile(32)).ReskinShopModel));

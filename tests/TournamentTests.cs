@@ -40,6 +40,7 @@ namespace Game.Tests
             Assert.Equal(5, progress.CurrentEnergy);
             Assert.Equal(2, progress.CharacterProfile.Id);
             Assert.Same(progress, PlayerDataManager.GetProgressInCurrentTournament(PlayerDataManager.CurrentAccountModel));
+            Assert.Same(PlayerDataManager.AvailableTournament.TournamentSettingsProfile, PlayerDataManager.AvailableTournament.TournamentSettingsProfile);
         }
 
         [Fact]
@@ -108,6 +109,7 @@ namespace Game.Tests
             TestGame.Start(Now);
             List<TournamentBonusProfile> bonuses = PlayerDataManager.GenerateTournamentBonus();
             Assert.Equal(new[] { 10, 11, 12 }, bonuses.Select(bonus => bonus.Id).OrderBy(id => id));
+            Assert.Equal(3, PlayerDataManager.GenerateTournamentBonus(4).Count);
             TournamentProgress progress = PlayerDataManager.GetCurrentTournamentUser();
 
             TextWriter console = Console.Out;

@@ -318,13 +318,14 @@ namespace Game.Framework.Systems
 
         /// <summary>
         /// Draws at random and discards ids already picked, so the result holds count distinct
-        /// bonuses.
+        /// bonuses, or every distinct bonus when the tournament defines fewer.
         /// </summary>
         public static List<TournamentBonusProfile> GenerateTournamentBonus(int count = 3)
         {
             List<TournamentBonusProfile> _temp = new List<TournamentBonusProfile>();
+            int _distinctCount = GetProfileTournament().TournamentSettingsModel.TournamentBonusesProfiles.Select((bonus) => { return bonus.Id; }).Distinct().Count();
 
-            while (_temp.Count < count)
+            while (_temp.Count < count && _temp.Count < _distinctCount)
             {
                 TournamentBonusProfile _bonus = GenerateRandomTournamentBonus();
 
@@ -721,12 +722,12 @@ namespace Game.Framework.Systems
 
         public static ReskinPatternProperty GetReskinShieldPattern(int shieldId)
         {
-            // Returns null with no account loaded.
+            // Returns null with no account loaded, or no pattern applied to this shield.
             if (currentAccountModel == null)
             {
                 return null;
             }
-            return GetReskinShield(shieldId).PatternProperty;
+            return GetReskinShield(shieldId)?.PatternProperty;
         }
 
         public static AccountReskinModel GetReskinShield(int shieldId)
@@ -744,7 +745,7 @@ namespace Game.Framework.Systems
             {
                 return 0;
             }
-            return GetReskinCloth(clothId).ClothColor;
+            return GetReskinCloth(clothId)?.ClothColor ?? 0;
         }
 
         public static AccountReskinModel GetReskinCloth(int clothId)
@@ -762,7 +763,7 @@ namespace Game.Framework.Systems
             {
                 return Color.white;
             }
-            return GetReskinCharacter().CharacterColor;
+            return GetReskinCharacter()?.CharacterColor ?? Color.white;
         }
 
         public static AccountReskinModel GetReskinCharacter()

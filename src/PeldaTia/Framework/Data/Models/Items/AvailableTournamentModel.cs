@@ -38,10 +38,10 @@ namespace PeldaTia.Framework.Data.Models.Items
             {
                 if (tournamentSettingsProfile == null && tournamentId > 0)
                 {                    
-                    // Returns an instantiated copy of the database profile, so edits to it leave
-                    // the shared profile unchanged. The copy is not kept in the field. Ids of zero
-                    // or below give null.
-                    return UnityEngine.Object.Instantiate(EntityProfilesDb.GetProfile(tournamentId) as TournamentSettingsProfile);
+                    // Keeps an instantiated copy of the database profile, so edits to it leave
+                    // the shared profile unchanged and later reads return the same copy. Ids of
+                    // zero or below give null.
+                    tournamentSettingsProfile = UnityEngine.Object.Instantiate(EntityProfilesDb.GetProfile(tournamentId) as TournamentSettingsProfile);
                 }
 
                 return tournamentSettingsProfile;
