@@ -494,8 +494,7 @@ namespace Game.Framework.Systems
             string _json = DecompressString(json);
             if (!string.IsNullOrEmpty(_json))
             {
-                AccountModel _model = JsonUtility.FromJson<AccountModel>(_json);
-                currentAccountModel = _model;
+                currentAccountModel = JsonUtility.FromJson<AccountModel>(_json);
             }
         }
 
@@ -526,8 +525,7 @@ namespace Game.Framework.Systems
             string _json = DecompressString(LoadLocalUserFile());
             if (!string.IsNullOrEmpty(_json))
             {
-                TournamentUserModel _model = JsonUtility.FromJson<TournamentUserModel>(_json);
-                return _model;
+                return JsonUtility.FromJson<TournamentUserModel>(_json);
             }
             return null;
         }
@@ -542,8 +540,7 @@ namespace Game.Framework.Systems
             string _json = DecompressString(LoadLocalAccountFile());
             if (!string.IsNullOrEmpty(_json))
             {
-                AccountModel _model = JsonUtility.FromJson<AccountModel>(_json);
-                return _model;
+                return JsonUtility.FromJson<AccountModel>(_json);
             }
             return null;
         }

@@ -127,9 +127,7 @@ namespace PeldaTia.Framework.Data.Models.Items
         {
             float totalAmount = 0f;
             
-            List<TournamentBonusProfile> bonusProfiles = BonusProfiles.FindAll(x => x.TournamentBonusModel.StatType == statType && x.TournamentBonusModel.TargetType == targetType);
-
-            foreach (var profile in bonusProfiles)
+            foreach (var profile in BonusProfiles.FindAll(x => x.TournamentBonusModel.StatType == statType && x.TournamentBonusModel.TargetType == targetType))
             {
                 totalAmount += profile.TournamentBonusModel.Amount;
             }
