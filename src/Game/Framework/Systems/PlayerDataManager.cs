@@ -263,15 +263,15 @@ namespace Game.Framework.Systems
             }
             else
             {
-                List<TournamentProgress> _temp = new List<TournamentProgress>();
+                List<TournamentProgress> _enemies = new List<TournamentProgress>();
                 for (int i = 0; i < 5; i++)
                 {
                     TournamentProgress _profile = new TournamentProgress();
                     _profile.CharacterProfile = GetProfileTournament().TournamentSettingsModel.DefaultTournamentCharacterProfile;
                     _profile.DisplayName = "Gladiator#" + UnityEngine.Random.Range(0, 100000);
-                    _temp.Add(_profile);
+                    _enemies.Add(_profile);
                 }
-                callBack?.Invoke(_temp);
+                callBack?.Invoke(_enemies);
             }
         }
 
@@ -322,19 +322,19 @@ namespace Game.Framework.Systems
         /// </summary>
         public static List<TournamentBonusProfile> GenerateTournamentBonus(int count = 3)
         {
-            List<TournamentBonusProfile> _temp = new List<TournamentBonusProfile>();
+            List<TournamentBonusProfile> _bonuses = new List<TournamentBonusProfile>();
             int _distinctCount = GetProfileTournament().TournamentSettingsModel.TournamentBonusesProfiles.Select((bonus) => { return bonus.Id; }).Distinct().Count();
 
-            while (_temp.Count < count && _temp.Count < _distinctCount)
+            while (_bonuses.Count < count && _bonuses.Count < _distinctCount)
             {
                 TournamentBonusProfile _bonus = GenerateRandomTournamentBonus();
 
-                if (!_temp.Exists((bonus) => { return bonus.Id == _bonus.Id; }))
+                if (!_bonuses.Exists((bonus) => { return bonus.Id == _bonus.Id; }))
                 {
-                    _temp.Add(_bonus);
+                    _bonuses.Add(_bonus);
                 }
             }
-            return _temp;
+            return _bonuses;
         }
 
         private static TournamentBonusProfile GenerateRandomTournamentBonus()
@@ -545,9 +545,9 @@ namespace Game.Framework.Systems
             return null;
         }
 
-        public static void SaveAccountModel(AccountModel tournamentUser)
+        public static void SaveAccountModel(AccountModel accountModel)
         {
-            SaveLocalAccountFile(CompressString(JsonUtility.ToJson(tournamentUser)));
+            SaveLocalAccountFile(CompressString(JsonUtility.ToJson(accountModel)));
         }
 
         public static void RemoveSave()
